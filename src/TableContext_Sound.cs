@@ -1,0 +1,24 @@
+using UnityEngine;
+using System.Collections.Generic;
+[System.Serializable]
+public class TableContext_Sound
+{
+    /// <summary>
+    /// Starts as an empty list, not null, until table data fills it.
+    /// </summary>
+    public List<Node> sound_list = new List<Node>();
+    public class Node
+    {
+        public int idx;
+        public string sound_type;
+        public string sound_name;
+        public string file_name;
+        public string additional_file_name1;
+        public string additional_file_name2;
+        public string file_path;
+        public float sound_size;
+        public bool loop;
+        public float ran_min;
+        public float ran_max;
+    }
+}
