@@ -1,0 +1,6 @@
+public enum TouchPosition
+{
+    Left,
+    Center,
+    Right,
+}
