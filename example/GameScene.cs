@@ -112,4 +112,37 @@ public class GameScene
         }
         return list;
     }
+
+    /// <summary>
+    /// The main foothold of that row.
+    /// </summary>
+    public Item_Foothold Row(int number)
+    {
+        return Footholds().Find(item => item.gameObject.activeSelf && item.GetNumber == number && !item.mStateInfo.isSecondItem && !item.mStateInfo.isThirdItem);
+    }
+
+    public Item_Character Character()
+    {
+        return PlayerController.charInstanceObj.GetComponent<Item_Character>();
+    }
+
+    /// <summary>
+    /// The player's jump lands the character on target, as the engine's physics would report it.
+    /// </summary>
+    public void Land(Item_Foothold target)
+    {
+        foreach (var item in Footholds())
+        {
+            item.PlayerJumped();
+        }
+        Character().Jump(Item_Character.JumpType.AutoJump, TouchPosition.Center, target.GetLandingPosition.x, target.GetLandingPosition, target);
+    }
+
+    /// <summary>
+    /// The foothold falls below the screen into the dead zone.
+    /// </summary>
+    public void IntoDeadZone(Item_Foothold item)
+    {
+        NJUtil.SendGameEvent(GameEventType.IntoDeadZone_Foothold, null, item.mStateInfo.isSecondItem, item.mStateInfo.isThirdItem, item.mStateInfo.itemUniqueIndex);
+    }
 }

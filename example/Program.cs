@@ -14,6 +14,40 @@ public static class Program
         EngineLoop.Frame();
         Console.WriteLine("== The board laid out at start ==");
         PrintBoard(scene);
+
+        Console.WriteLine();
+        Console.WriteLine("== The board at play ==");
+        scene.Land(scene.Row(2));
+        PrintCharacter(scene, "lands on row 2");
+        NJUtil.SendGameEvent(GameEventType.Auto_Jump, null, true, 3, Item_Character.JumpType.AutoJump);
+        PrintCharacter(scene, "auto-jumps 3 rows");
+        NJUtil.SendGameEvent(GameEventType.Auto_Jump, null, false, 3, Item_Character.JumpType.AutoJump);
+        PrintCharacter(scene, "auto-jump with the item off");
+        NJUtil.SendGameEvent(GameEventType.Enable_JetPack);
+        PrintCharacter(scene, "uses a jetpack");
+
+        Console.WriteLine("rows 0 to 4 fall into the dead zone");
+        foreach (Item_Foothold item in scene.Footholds().FindAll(item => item.gameObject.activeSelf && item.GetNumber < 5))
+        {
+            scene.IntoDeadZone(item);
+        }
+        DataManager.GetData.commonInfo.isFever = true;
+        Console.WriteLine("fever starts; rows 5 and 6 fall into the dead zone");
+        foreach (Item_Foothold item in scene.Footholds().FindAll(item => item.gameObject.activeSelf && item.GetNumber < 7))
+        {
+            scene.IntoDeadZone(item);
+        }
+        DataManager.GetData.commonInfo.isFever = false;
+        PrintBoard(scene);
+    }
+
+    static void PrintCharacter(GameScene scene, string what)
+    {
+        var inRange = FootholdController.InRangedItem.ConvertAll(item => item.GetComponent<Item_Foothold>().GetNumber);
+        inRange.Sort();
+        Console.WriteLine("character {0}: on row {1} at y={2}, score {3}; revive row {4}; in range: rows {5}", what,
+            scene.Footholds().Find(item => item.mStateInfo.isGroundedCharacter).GetNumber, scene.Character().GetLandingPosition.y,
+            DataManager.GetData.commonInfo.inGameScore, FootholdController.reviveFootholdItem.GetNumber, string.Join(", ", inRange));
     }
 
     static void PrintBoard(GameScene scene)
@@ -30,8 +64,10 @@ public static class Program
                 rows[item.GetNumber] = new List<string>();
             }
             string kind = item.mStateInfo.isSecondItem ? "second" : item.mStateInfo.isThirdItem ? "third" : "main";
-            rows[item.GetNumber].Add(string.Format("{0} x={1} y={2} {3}{4}", kind, item.transform.localPosition.x,
-                item.transform.localPosition.y, item.GetFootholdProperty, item.IsMoveFoothold ? " moving" : ""));
+            var node = item.GetItem();
+            var coin = (node.firstTableInfo ?? (TableContext_Data.Node)node.secondTableInfo ?? node.thirdTableInfo)?.respawn_item_type == TableContext_Data.RespawnItemType.COIN;
+            rows[item.GetNumber].Add(string.Format("{0} x={1} y={2} {3}{4}{5}", kind, item.transform.localPosition.x,
+                item.transform.localPosition.y, item.GetFootholdProperty, item.IsMoveFoothold ? " moving" : "", coin ? " coin" : ""));
         }
         foreach (var row in rows)
         {
