@@ -39,6 +39,62 @@ public static class Program
         }
         DataManager.GetData.commonInfo.isFever = false;
         PrintBoard(scene);
+
+        Console.WriteLine();
+        Console.WriteLine("== The quest panel ==");
+        DataManager.GetData.questInfo.count = 1;
+        NJUtil.SendGameEvent(GameEventType.View_UI, null, PrefabName.UI_Quest);
+        PrintScreen(scene.quest);
+        for (int i = 0; i < 30; i++)
+        {
+            EngineLoop.Frame();
+        }
+        Console.WriteLine("highlight alpha after 30 frames: {0:0.00}", scene.quest.yellowBGSprite.color.a);
+        Console.WriteLine("claim:");
+        scene.quest.OnClickButton_CompleteQuest();
+        Console.WriteLine("reward popup open: {0}", scene.quest.rewardWindow.activeSelf);
+        scene.quest.rewardWindow.GetComponent<AnimationEnd>().OnAnimationEnd();
+        PrintScreen(scene.quest);
+        Console.WriteLine("skip by video:");
+        scene.quest.OnClickButton_Skip();
+        PrintScreen(scene.quest);
+        MonoSingleton<ADManager>.Instance.SetVideoReady(false);
+        scene.quest.OnClickButton_Skip();
+        Console.WriteLine("alert: " + scene.alertLabel.text);
+        scene.quest.OnClickButton_Currency();
+        Console.WriteLine("currency screen open: {0}", scene.currency.activeSelf);
+        scene.quest.OnClickButton_Close();
+        Console.WriteLine("quest panel open: {0}", scene.quest.gameObject.activeSelf);
+    }
+
+    /// <summary>
+    /// The screen's labels and sprites that are set, and the reward views shown.
+    /// </summary>
+    static void PrintScreen(MonoBehaviour screen)
+    {
+        foreach (var field in screen.GetType().GetFields())
+        {
+            var value = field.GetValue(screen);
+            if (value is Component part)
+            {
+                if (part is UILabel label && label.text != string.Empty)
+                {
+                    Console.WriteLine("  {0}: {1}", field.Name, label.text);
+                }
+                else if (part is UISprite sprite && sprite.spriteName != string.Empty)
+                {
+                    Console.WriteLine("  {0}: sprite {1}", field.Name, sprite.spriteName);
+                }
+                else if (part is UIProgressBar bar)
+                {
+                    Console.WriteLine("  {0}: {1:0.00}", field.Name, bar.value);
+                }
+            }
+            else if (value is GameObject view && view.name.StartsWith("reward") && view.activeSelf)
+            {
+                Console.WriteLine("  {0} shown", field.Name);
+            }
+        }
     }
 
     static void PrintCharacter(GameScene scene, string what)

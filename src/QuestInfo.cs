@@ -18,9 +18,12 @@ namespace UserData
                 this.count = count;
             }
 
+            /// <summary>
+            /// After the last quest there is none to complete.
+            /// </summary>
             public bool IsCompleteQuest
             {
-                get { return count >= node.goal; }
+                get { return node != null && count >= node.goal; }
             }
 
             public TableContext_Data.Quest_Node GetQuestTableData()
@@ -52,7 +55,7 @@ namespace UserData
 
         public QuestProgressInfo CurrentQuest()
         {
-            return new QuestProgressInfo(TableManager.Instance.GetData().quest_list[questIndex], count);
+            return new QuestProgressInfo(IsAllClearQuest() ? null : TableManager.Instance.GetData().quest_list[questIndex], count);
         }
 
         /// <summary>
