@@ -65,6 +65,24 @@ public static class Program
         Console.WriteLine("currency screen open: {0}", scene.currency.activeSelf);
         scene.quest.OnClickButton_Close();
         Console.WriteLine("quest panel open: {0}", scene.quest.gameObject.activeSelf);
+
+        Console.WriteLine();
+        Console.WriteLine("== Rate prompt, store review, remove ads ==");
+        NJUtil.SendGameEvent(GameEventType.View_UI, null, PrefabName.UI_RateAPP);
+        PrintScreen(scene.rateApp);
+        scene.rateApp.OnClickButton_Link();
+        Console.WriteLine("AppRate {0}; prompt open: {1}", PlayerPrefs.GetInt("AppRate"), scene.rateApp.gameObject.activeSelf);
+        NJUtil.SendGameEvent(GameEventType.View_UI, null, PrefabName.UI_RateAPP);
+        EngineLoop.PressKey(KeyCode.Escape);
+        EngineLoop.Frame();
+        Console.WriteLine("Escape: prompt open: {0}", scene.rateApp.gameObject.activeSelf);
+        NativeReviewRequest.RequestReview();
+
+        NJUtil.SendGameEvent(GameEventType.View_UI, null, PrefabName.UI_RemoveAds);
+        NJUtil.SendGameEvent(GameEventType.ViewAlarm_Ads);
+        PrintScreen(scene.removeAds);
+        scene.removeAds.OnClickButton_Purchase();
+        Console.WriteLine("alert: " + scene.alertLabel.text);
     }
 
     /// <summary>

@@ -3,9 +3,12 @@ using UnityEngine;
 public class NativeReviewRequest
 {
     /// <summary>
-    /// Empty body: calling this has no effect on any platform.
+    /// Asks the store for a review: on iOS through the engine's iOS call.
     /// </summary>
     static public void RequestReview()
     {
+#if PLATFORM_IOS
+        UnityEngine.iOS.Device.RequestStoreReview();
+#endif
     }
 }
