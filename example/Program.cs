@@ -83,6 +83,20 @@ public static class Program
         PrintScreen(scene.removeAds);
         scene.removeAds.OnClickButton_Purchase();
         Console.WriteLine("alert: " + scene.alertLabel.text);
+
+        Console.WriteLine();
+        Console.WriteLine("== Cloud save and load ==");
+        NJUtil.SendGameEvent(GameEventType.ViewAlarm_CloudSave);
+        PrintScreen(scene.removeAds);
+        Console.WriteLine("coins before saving: {0}", DataManager.GetData.commonInfo.GetCoin());
+        scene.removeAds.OnClickButton_Purchase();
+        Console.WriteLine("saved {0} chunk(s); alert: {1}; back button: {2}", DataManager.cloudMax, scene.alertLabel.text, scene.removeAds.backLabel.text);
+        DataManager.GetData.commonInfo.coin = 5;
+        Console.WriteLine("coins changed to: {0}", DataManager.GetData.commonInfo.GetCoin());
+        NJUtil.SendGameEvent(GameEventType.ViewAlarm_CloudLoad);
+        PrintScreen(scene.removeAds);
+        scene.removeAds.OnClickButton_Purchase();
+        Console.WriteLine("coins after loading: {0}; alert: {1}", DataManager.GetData.commonInfo.GetCoin(), scene.alertLabel.text);
     }
 
     /// <summary>
