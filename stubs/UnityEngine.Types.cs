@@ -20,8 +20,6 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
-
-        public override string ToString() => string.Format("({0}, {1}, {2})", x, y, z);
     }
 
     public struct Color
@@ -120,7 +118,7 @@ namespace UnityEngine
             }
             string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
             string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(path) + ".*") : new string[0];
-            return files.Length == 0 ? null : new TextAsset(File.ReadAllText(files[0])) { name = path } as T;
+            return files.Length == 0 ? null : new TextAsset(File.ReadAllText(files[0])) as T;
         }
     }
 
