@@ -8,6 +8,7 @@ public class AssetFileListContext
     /// Starts as an empty list, not null, so it can be iterated before loading.
     /// </summary>
     public List<AssetFileInfo> datatable = new List<AssetFileInfo>();
+    [System.Serializable]
     public class AssetFileInfo
     {
         public uint version;

@@ -374,11 +374,11 @@ public class FootholdController : GameEventHandler {
 				if (_enableSecondFoothold) 
 				{
 					_secondFootholdTableInfo = MonoSingleton<TableManager>.Instance.GetSecondFootholdNode (_tableInfo.foothold_gidx, _firstFootholdTableInfo.spawn_pos);
-					_secondFootholdTableInfo.respawn_item_type = TableContext_Data.RespawnItemType.COIN;
-					_secondFootholdTableInfo.fh_property = _firstFootholdTableInfo.fh_property;
 
 					if (_secondFootholdTableInfo != null) 
 					{
+						_secondFootholdTableInfo.respawn_item_type = TableContext_Data.RespawnItemType.COIN;
+						_secondFootholdTableInfo.fh_property = _firstFootholdTableInfo.fh_property;
 						for (int k = 0; k < prefareItems_2nd.Count; k++) 
 						{
 							Item_Foothold _item = prefareItems_2nd [k].GetComponent<Item_Foothold> ();
@@ -397,11 +397,11 @@ public class FootholdController : GameEventHandler {
 				if (_enableThirdFoothold) 
 				{
 					_thirdFootholdTableInfo = MonoSingleton<TableManager>.Instance.GetThirdFootholdNode (_tableInfo.foothold_gidx, cantgo_spawn_positionList);
-					_thirdFootholdTableInfo.respawn_item_type = TableContext_Data.RespawnItemType.COIN;
-					_thirdFootholdTableInfo.fh_property = _firstFootholdTableInfo.fh_property;
 
 					if (_thirdFootholdTableInfo != null) 
 					{
+						_thirdFootholdTableInfo.respawn_item_type = TableContext_Data.RespawnItemType.COIN;
+						_thirdFootholdTableInfo.fh_property = _firstFootholdTableInfo.fh_property;
 						for (int k = 0; k < prefareItems_3rd.Count; k++) 
 						{
 							Item_Foothold _item = prefareItems_3rd [k].GetComponent<Item_Foothold> ();
@@ -793,7 +793,7 @@ public class FootholdController : GameEventHandler {
 			if (_enableSecondFoothold) 
 			{
 				_secondFootholdTableInfo = MonoSingleton<TableManager>.Instance.GetSecondFootholdNode (_tableInfo.foothold_gidx, _firstFootholdTableInfo.spawn_pos);
-				if (DataManager.GetData.commonInfo.isFever == true && _isFever == true) 
+				if (_secondFootholdTableInfo != null && DataManager.GetData.commonInfo.isFever == true && _isFever == true) 
 				{
 					_secondFootholdTableInfo.fh_property = _firstFootholdTableInfo.fh_property;
 					_secondFootholdTableInfo.respawn_item_type = TableContext_Data.RespawnItemType.COIN;
@@ -819,7 +819,7 @@ public class FootholdController : GameEventHandler {
 			if (_enableThirdFoothold) 
 			{
 				_thirdFootholdTableInfo = MonoSingleton<TableManager>.Instance.GetThirdFootholdNode (_tableInfo.foothold_gidx, cantgo_spawn_positionList);
-				if (DataManager.GetData.commonInfo.isFever == true && _isFever == true) 
+				if (_thirdFootholdTableInfo != null && DataManager.GetData.commonInfo.isFever == true && _isFever == true) 
 				{
 					_thirdFootholdTableInfo.fh_property = _firstFootholdTableInfo.fh_property;
 					_thirdFootholdTableInfo.respawn_item_type = TableContext_Data.RespawnItemType.COIN;
@@ -855,7 +855,8 @@ public class FootholdController : GameEventHandler {
 
 	/// <summary>
 	/// Finds the nearest normal foothold above the grounded row as the revive point. It searches
-	/// the main pool and then the second pool, moving up one row number at a time.
+	/// the main pool and then the second pool, moving up one row number at a time up to the highest
+	/// placed row, and leaves it null where none of those rows has one.
 	/// </summary>
 	void CheckReviveFoothold (int playerGroundedNumber = -1)
 	{
@@ -863,7 +864,7 @@ public class FootholdController : GameEventHandler {
 		if (playerGroundedNumber >= 0) 
 		{
 			int targetNumber = playerGroundedNumber+1;
-			while (true) 
+			while (targetNumber < currentCreateItemNumber) 
 			{
 				for (int i = 0; i < footholdItems.Count; i++) 
 				{

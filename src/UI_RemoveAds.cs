@@ -43,6 +43,7 @@ public class UI_RemoveAds : UIMaster
     public override void OnDestroy()
     {
         base.OnDestroy();
+        PaymentManager.OnPurchasedComplete -= OnPurchasedComplete;
     }
 
     public override void HandleGameEvent(GameEvent ge)
@@ -149,8 +150,9 @@ public class UI_RemoveAds : UIMaster
             {
                 if (MonoSingleton<PaymentManager>.Instance.IsCorrectInAppSetting(NJUtil.GetINAPPCode(inapp_data)))
                 {
-                    // Subscribed before buying so a completion reported during BuyProductID is
-                    // still received.
+                    // Subscribed once, before buying, so a completion reported during BuyProductID
+                    // is still received and shown once.
+                    PaymentManager.OnPurchasedComplete -= OnPurchasedComplete;
                     PaymentManager.OnPurchasedComplete += OnPurchasedComplete;
                     MonoSingleton<PaymentManager>.Instance.BuyProductID(NJUtil.GetINAPPCode(inapp_data));
                 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using UnityEngine;
 using Xunit;
@@ -32,6 +33,23 @@ public class BoardPlayTest : SceneTest
             NJUtil.SendGameEvent(type, null, 2);
             Assert.Equal(expected, FootholdController.InRangedItem.Select(item => item.GetComponent<Item_Foothold>()).OrderBy(item => item.mStateInfo.itemUniqueIndex));
         }
+    }
+
+    [Fact]
+    public void WithNoNormalFootholdAboveLandingLeavesNoRevivePoint()
+    {
+        foreach (var item in scene.Footholds().Where(item => item.GetNumber > 2 && item.GetItem() != null))
+        {
+            foreach (var node in new TableContext_Data.Node[] { item.GetItem().firstTableInfo, item.GetItem().secondTableInfo, item.GetItem().thirdTableInfo })
+            {
+                if (node != null) node.fh_property = TableContext_Data.Property.plate_trampoline;
+            }
+        }
+
+        Assert.True(Task.Run(() => scene.Land(scene.Row(2))).Wait(5000));
+
+        Assert.Null(FootholdController.reviveFootholdItem);
+        Assert.Contains(GameEventType.Complete_CheckedReviveFoothold, events.received);
     }
 
     [Fact]
@@ -108,5 +126,18 @@ public class BoardPlayTest : SceneTest
             Assert.Equal(main.fh_property, node.fh_property);
         }
         Assert.Equal(table, JsonConvert.SerializeObject(TableManager.Instance.GetData()));
+    }
+
+    [Fact]
+    public void InFeverARowWhoseGroupHasNoSideNodesIsPlacedAlone()
+    {
+        TableManager.Instance.GetData().second_foothold_list.Clear();
+        TableManager.Instance.GetData().third_foothold_list.Clear();
+        DataManager.GetData.commonInfo.isFever = true;
+
+        scene.IntoDeadZone(scene.Row(0));
+
+        Assert.Single(scene.Footholds(), item => item.gameObject.activeSelf && item.GetNumber == 20);
+        Assert.NotNull(scene.Row(20));
     }
 }
