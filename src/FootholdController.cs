@@ -115,10 +115,10 @@ public class FootholdController : GameEventHandler {
 		case GameEventType.Auto_Jump:
 			{
 				bool isEnableItem = ge.ReadBool ();
-				int _jumpPaseCount = ge.ReadInt ();
+				int _jumpPassCount = ge.ReadInt ();
 				Item_Character.JumpType type = ge.ReadEnum<Item_Character.JumpType> ();
 				if (isEnableItem) {
-					CheckAutoJump (_jumpPaseCount, type);
+					CheckAutoJump (_jumpPassCount, type);
 				}
 				break;
 			}
@@ -911,10 +911,10 @@ public class FootholdController : GameEventHandler {
 
 		if (playerItem != null) 
 		{
-			float characterMinZ = playerItem.GetLandingPosition.y;
+			float characterMinY = playerItem.GetLandingPosition.y;
 			// The window excludes its lower bound and includes its upper bound. For example, a
 			// landing y of 500 with the default 300 accepts footholds with 500 < y ≤ 800.
-			float characterMaxZ = playerItem.GetLandingPosition.y + characterMaxDistance;
+			float characterMaxY = playerItem.GetLandingPosition.y + characterMaxDistance;
  
 			int current_number = playerGroundedNumber > -1 ? playerGroundedNumber : -1;
 
@@ -967,7 +967,7 @@ public class FootholdController : GameEventHandler {
 					if (current_number < item.GetNumber) 
 					{
 						float middle = item.GetLandingPosition.y;
-						if (characterMinZ < middle && middle <= characterMaxZ)
+						if (characterMinY < middle && middle <= characterMaxY)
 						{
 							InRangedItem.Add (footholdItems [i]);
 							continue;
@@ -986,7 +986,7 @@ public class FootholdController : GameEventHandler {
 					if (current_number < item.GetNumber) 
 					{
 						float middle = item.GetLandingPosition.y;
-						if (characterMinZ < middle && middle <= characterMaxZ) 
+						if (characterMinY < middle && middle <= characterMaxY) 
 						{
 							InRangedItem.Add (prefareItems_2nd [i]);
 							continue;
@@ -1003,7 +1003,7 @@ public class FootholdController : GameEventHandler {
 					if (current_number < item.GetNumber) 
 					{
 						float middle = item.GetLandingPosition.y;
-						if (characterMinZ < middle && middle <= characterMaxZ) 
+						if (characterMinY < middle && middle <= characterMaxY) 
 						{
 							InRangedItem.Add (prefareItems_3rd [i]);
 							continue;
@@ -1095,13 +1095,13 @@ public class FootholdController : GameEventHandler {
 			return;
 		}
 
-		TouchPosition postion = TouchPosition.Center;
+		TouchPosition touchPosition = TouchPosition.Center;
 		float positionWithCenter = 0;
 		if (result.GetSpawnPosition == TableContext_Data.SpawnPosition.LEFT) {
-			postion = TouchPosition.Left;
+			touchPosition = TouchPosition.Left;
 			positionWithCenter = CommonInfo.LEFT_POSITION;
 		} else if (result.GetSpawnPosition == TableContext_Data.SpawnPosition.RIGHT) {
-			postion = TouchPosition.Right;
+			touchPosition = TouchPosition.Right;
 			positionWithCenter = CommonInfo.RIGHT_POSITION;
 		}
 
@@ -1122,7 +1122,7 @@ public class FootholdController : GameEventHandler {
 		}
 
 		Item_Character playerItem = PlayerController.charInstanceObj.GetComponent<Item_Character>();
-		playerItem.Jump(_type, postion, positionWithCenter, result.GetLandingPosition, result);
+		playerItem.Jump(_type, touchPosition, positionWithCenter, result.GetLandingPosition, result);
 
 		// The score rises by the number of rows requested, not by the distance to the row actually
 		// reached.
