@@ -430,11 +430,8 @@ public class FootholdController : GameEventHandler {
 	/// </summary>
 	void SetFoothold (int _number, int _innerNumber, List<GameObject> objectList, TableContext_Data.FootHold_Node firstData, TableContext_Data.SecondFootHold_Node secondsData = null, TableContext_Data.ThirdFootHold_Node thirdData = null)
 	{
-		bool hasCoin = false;
-
-		int itemListCount = objectList.Count;
 		// Counted before placement, including row 0's single object.
-		realCreateItemCount += itemListCount;
+		realCreateItemCount += objectList.Count;
 		if (_number > 0) 
 		{
 			TableContext_Data.SetFootHold_Node _tableInfo = MonoSingleton<TableManager>.Instance.GetSetFootholdNodes (_number);

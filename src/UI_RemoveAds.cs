@@ -142,10 +142,9 @@ public class UI_RemoveAds : UIMaster
     {
         if(AlarmType == GameEventType.ViewAlarm_Ads)
         {
-            int inappIndex = 1;
-            var inapp_data = MonoSingleton<TableManager>.Instance.GetData().inapp_list.Find(item => { return item.idx == inappIndex; });
+            var inapp_data = MonoSingleton<TableManager>.Instance.GetData().inapp_list.Find(item => { return item.idx == productIndex; });
 
-            // When no inapp row has idx 1, the press does nothing and shows no message.
+            // When no inapp row has productIndex as its idx, the press does nothing and shows no message.
             if (inapp_data != null)
             {
                 if (MonoSingleton<PaymentManager>.Instance.IsCorrectInAppSetting(NJUtil.GetINAPPCode(inapp_data)))
